@@ -69,6 +69,8 @@ public class GameMaster : MonoBehaviour {
 		_player=GameObject.FindGameObjectWithTag("Player").GetComponent<Player>();
 		Score=0;
 		Coin=0;
+	}
+	void Update(){
 		if (Input.GetKeyUp(KeyCode.Escape))
 		{
 			if ( Application.platform == RuntimePlatform.Android)

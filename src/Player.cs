@@ -51,7 +51,7 @@ public class Player : MonoBehaviour {
 		else if(Input.GetKey(KeyCode.RightArrow)){
 			h=1;
 		}
-		else{
+		else if(Input.GetKeyUp(KeyCode.LeftArrow)||Input.GetKeyUp(KeyCode.RightArrow)){
 			h=0;
 		}
 		// Before play the body is kinematic so it hangs in place; after death it is neither moved
