@@ -30,7 +30,7 @@ public static class Program {
 	public static void Run(string command){
 		string[] words=command.Split(' ');
 		if(words[0]=="wait"){
-			for(int i=0; i<int.Parse(words[1]); i++){
+			for(int i=0, n=int.Parse(words[1]); i<n; i++){
 				Engine.Frame();
 			}
 			return;

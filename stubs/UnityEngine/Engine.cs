@@ -154,11 +154,14 @@ namespace UnityEngine {
 				Vector3 p=r.transform.position;
 				float x=p.x+r.velocity.x*dt, y=p.y+r.velocity.y*dt;
 				BoxCollider2D box=r.GetComponent<BoxCollider2D>();
-				foreach(BoxCollider2D o in boxes){
-					float top=o.transform.position.y+o.size.y/2, half=box==null ? 0 : box.size.y/2;
-					if(box!=null&&!box.isTrigger&&o!=box&&!o.isTrigger&&Math.Abs(x-o.transform.position.x)<(box.size.x+o.size.x)/2&&p.y-half>=top-1e-3f&&y-half<top){
-						y=top+half;
-						r.velocity.y=0;
+				if(box!=null&&!box.isTrigger){
+					float half=box.size.y/2;
+					foreach(BoxCollider2D o in boxes){
+						float top=o.transform.position.y+o.size.y/2;
+						if(o!=box&&!o.isTrigger&&Math.Abs(x-o.transform.position.x)<(box.size.x+o.size.x)/2&&p.y-half>=top-1e-3f&&y-half<top){
+							y=top+half;
+							r.velocity.y=0;
+						}
 					}
 				}
 				r.transform.position=new Vector3(x, y, p.z);
