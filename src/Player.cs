@@ -13,6 +13,7 @@ public class Player : MonoBehaviour {
 	public GameObject effect;
 	public GameObject Ring;
 	public float moveSpeed = 5f;
+	private float points;
 
 	// Use this for initialization
 	void Start () {
@@ -104,6 +105,7 @@ public class Player : MonoBehaviour {
 		// Always doubles the base speed, so pickups never compound.
 		speed=2*basicspeed;
 		Ring.SetActive(true);
+		StopAllCoroutines();
 		StartCoroutine(OldSpeed());
 	}
 
@@ -114,9 +116,11 @@ public class Player : MonoBehaviour {
 	}
 
 	void CountScore(){
-		// Points only while falling; at 30 fps, 30 * 0.033 gives 1 point per frame.
+		// Points only while falling, 30 a second; the fraction left over carries to the next frame.
 		if(_rigid.velocity.y<0){
-			GameMaster._instance.CountScore(Mathf.RoundToInt(30*Time.deltaTime));
+			points+=30*Time.deltaTime;
+			GameMaster._instance.CountScore((int)points);
+			points-=(int)points;
 		}
 	}
 

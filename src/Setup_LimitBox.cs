@@ -14,7 +14,7 @@ public class Setup_LimitBox : MonoBehaviour {
 		// Example: orthographic size 5, aspect 0.5 gives h 10, w 5, so boxes sit at x 2.4 and
 		// -2.4.
 		box1.transform.position=new Vector2(w/2f-0.1f,box1.transform.position.y);
-		box2.transform.position=new Vector2(-w/2f+0.1f,box1.transform.position.y);
+		box2.transform.position=new Vector2(-w/2f+0.1f,box2.transform.position.y);
 	}
 
 }

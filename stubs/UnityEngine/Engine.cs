@@ -13,7 +13,7 @@ namespace UnityEngine {
 		internal static string pending;
 		internal static int frame;
 		static Dictionary<GameObject, float> doomed=new Dictionary<GameObject, float>();
-		static List<(MonoBehaviour owner, IEnumerator routine, float until, int frame)> routines=new List<(MonoBehaviour, IEnumerator, float, int)>();
+		internal static List<(MonoBehaviour owner, IEnumerator routine, float until, int frame)> routines=new List<(MonoBehaviour, IEnumerator, float, int)>();
 		static HashSet<(BoxCollider2D, BoxCollider2D)> contacts=new HashSet<(BoxCollider2D, BoxCollider2D)>();
 
 		// A fresh world: no objects, no time, no keys, settings read again from their file.

@@ -94,6 +94,7 @@ namespace UnityEngine {
 		internal bool awoken, started;
 
 		public void StartCoroutine(IEnumerator routine){ Engine.Run(this, routine); }
+		public void StopAllCoroutines(){ Engine.routines.RemoveAll(r => r.owner==this); }
 		internal void Send(string message, params object[] args){
 			GetType().GetMethod(message, BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic)?.Invoke(this, args);
 		}
