@@ -6,7 +6,7 @@ public class CollectGround : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D col){
 		if(col.gameObject.tag=="Platform"){
-			col.GetComponent<Platform>().OnDestroy();
+			col.GetComponent<Platform>().DestroyPlatform();
 			InstanceNewPlatform();
 		}
 	}
@@ -16,15 +16,15 @@ public class CollectGround : MonoBehaviour {
 	/// even.
 	/// </summary>
 	void InstanceNewPlatform(){
-		GameObject [] platfromArray=GameObject.FindGameObjectsWithTag("Platform");
+		GameObject [] platformArray=GameObject.FindGameObjectsWithTag("Platform");
 		// Needs at least one Platform in the scene; an empty array throws here.
-		GameObject platformFirst=platfromArray[0];
+		GameObject lowestPlatform=platformArray[0];
 
-		for(int i=1;i<platfromArray.Length;i++){
-			if(platfromArray[i].transform.position.y<platformFirst.transform.position.y){
-				platformFirst=platfromArray[i];
+		for(int i=1;i<platformArray.Length;i++){
+			if(platformArray[i].transform.position.y<lowestPlatform.transform.position.y){
+				lowestPlatform=platformArray[i];
 			}
 		}
-		GameObject platform1=Instantiate(platformPrep,platformFirst.transform.position-new Vector3(0,distance,0),Quaternion.identity);
+		GameObject platform1=Instantiate(platformPrep,lowestPlatform.transform.position-new Vector3(0,distance,0),Quaternion.identity);
 	}
 }

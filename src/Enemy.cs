@@ -5,8 +5,8 @@ public class Enemy : MonoBehaviour {
 	public int distance;
 	private float max;
 	private float min;
-	private bool FLipright;
-	private bool Flipleft;
+	private bool flippedRight;
+	private bool flippedLeft;
 	public GameObject Effect;
 	private Rigidbody2D _rigid;
 	// Use this for initialization
@@ -14,8 +14,8 @@ public class Enemy : MonoBehaviour {
 		// The patrol range is distance either side of the spawn x.
 		max=transform.position.x+distance;
 		min=transform.position.x-distance;
-		Flipleft=false;
-		FLipright=false;
+		flippedLeft=false;
+		flippedRight=false;
 		_rigid=GetComponent<Rigidbody2D>();
 	}
 	
@@ -25,16 +25,16 @@ public class Enemy : MonoBehaviour {
 		if(transform.position.x>=max){
 			// The flags let each edge flip only once, so overshooting max or min does not flip it
 			// every frame.
-			if(FLipright==false){
+			if(flippedRight==false){
 				Flip();
-				FLipright=true;
-				Flipleft=false;
+				flippedRight=true;
+				flippedLeft=false;
 			}
 		}
-		else if(transform.position.x<=min&&Flipleft==false){
+		else if(transform.position.x<=min&&flippedLeft==false){
 			Flip();
-			FLipright=false;
-			Flipleft=true;
+			flippedRight=false;
+			flippedLeft=true;
 		}
 	}
 

@@ -125,7 +125,7 @@ public class GameMaster : MonoBehaviour {
 		}
 	}
 
-	public void SHownPanelDie(){
+	public void ShowPanelDie(){
 		StartCoroutine(ShowAfter1s());
 	}
 
@@ -141,7 +141,7 @@ public class GameMaster : MonoBehaviour {
 		AdsControl.Instance.showAds();
 	}
 
-	public void Turn(string direct){
-		_player.Turn(direct);
+	public void Turn(string direction){
+		_player.Turn(direction);
 	}
 }

@@ -5,14 +5,14 @@ public class Platform : MonoBehaviour {
 	private float[] distance;
 	// Use this for initialization
 	void Start () {
-		InStanceGround();
+		InstanceGround();
 	}
 	
 	/// <summary>
 	/// Grounds share the platform's y; with int ranges the left one is offset -10 to -8 and the
 	/// middle one -3 to 0.
 	/// </summary>
-	void InStanceGround(){
+	void InstanceGround(){
 		Vector2 positionGround1=new Vector2(transform.position.x+Random.Range(-10,-7),transform.position.y);
 		GameObject ground1=Instantiate(ground,positionGround1,Quaternion.Euler(0,0,0)) as GameObject;
 		Vector2 positionGround2=new Vector2(transform.position.x+Random.Range(-3,1),transform.position.y);
@@ -28,7 +28,7 @@ public class Platform : MonoBehaviour {
 	/// <summary>
 	/// Called by CollectGround; destroying the platform also removes its child grounds.
 	/// </summary>
-	public void OnDestroy(){
+	public void DestroyPlatform(){
 		Destroy(gameObject);
 	}
 }

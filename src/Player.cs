@@ -75,11 +75,11 @@ public class Player : MonoBehaviour {
 		_rigid.velocity=new Vector2(speed*h,_rigid.velocity.y);
 	}
 
-	public void Turn(string director){
-		if(director=="trai"){
+	public void Turn(string direction){
+		if(direction=="trai"){
 			h=-1;
 		}
-		else if(director=="phai"){
+		else if(direction=="phai"){
 			h=1;
 		}
 		else{
@@ -97,7 +97,7 @@ public class Player : MonoBehaviour {
 		// As a trigger the collider passes through platforms, so the body falls away.
 		_col.isTrigger=true;
 		transform.rotation=Quaternion.Euler(0,0,180);
-		GameMaster._instance.SHownPanelDie();
+		GameMaster._instance.ShowPanelDie();
 
 	}
 
