@@ -6,10 +6,9 @@ public class CameraFollow : MonoBehaviour {
 	private float h;
 	// Use this for initialization
 	void Start () {
-		Camera camera=Camera.main;
 		player=GameObject.FindGameObjectWithTag("Player");
 		// For an orthographic camera h is half the view height in world units.
-		h=camera.orthographicSize;
+		h=Camera.main.orthographicSize;
 	}
 	
 	// Update is called once per frame

@@ -25,6 +25,6 @@ public class CollectGround : MonoBehaviour {
 				lowestPlatform=platformArray[i];
 			}
 		}
-		GameObject platform1=Instantiate(platformPrep,lowestPlatform.transform.position-new Vector3(0,distance,0),Quaternion.identity);
+		Instantiate(platformPrep,lowestPlatform.transform.position-new Vector3(0,distance,0),Quaternion.identity);
 	}
 }

@@ -14,11 +14,11 @@ public class Platform : MonoBehaviour {
 	/// </summary>
 	void InstanceGround(){
 		Vector2 positionGround1=new Vector2(transform.position.x+Random.Range(-10,-7),transform.position.y);
-		GameObject ground1=Instantiate(ground,positionGround1,Quaternion.Euler(0,0,0)) as GameObject;
+		GameObject ground1=Instantiate(ground,positionGround1,Quaternion.identity);
 		Vector2 positionGround2=new Vector2(transform.position.x+Random.Range(-3,1),transform.position.y);
-		GameObject ground2=Instantiate(ground,positionGround2,Quaternion.Euler(0,0,0)) as GameObject;
+		GameObject ground2=Instantiate(ground,positionGround2,Quaternion.identity);
 		Vector2 positionGround3=new Vector2(transform.position.x+Random.Range(10,5),transform.position.y);
-		GameObject ground3=Instantiate(ground,positionGround3,Quaternion.Euler(0,0,0)) as GameObject;
+		GameObject ground3=Instantiate(ground,positionGround3,Quaternion.identity);
 		// Parented to the platform so destroying it removes them and everything they hold.
 		ground1.transform.parent=gameObject.transform;
 		ground2.transform.parent=gameObject.transform;
